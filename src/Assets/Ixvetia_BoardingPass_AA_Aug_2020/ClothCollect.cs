@@ -1,0 +1,30 @@
+using UnityEngine.SceneManagement;
+using UnityEngine;
+
+public class ClothCollect : MonoBehaviour {
+	
+	public AudioSource bgs;
+	// Use this for initialization
+	void Start () {
+		
+			if(GameManager.Instance.v  == true)
+		{
+
+			Debug.Log("v for vada"+GameManager.Instance.v);
+				bgs.Play();
+		}
+		else
+		{
+			bgs.Stop();
+		}
+	}
+	
+	public void next2()
+	{
+		SceneManager.LoadScene("19_LaundaryScene");
+	}
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
