@@ -1,0 +1,4 @@
+// The 2D scenes' drag: the same as Drag.
+public class NewDragForNewScenes : Drag
+{
+}
