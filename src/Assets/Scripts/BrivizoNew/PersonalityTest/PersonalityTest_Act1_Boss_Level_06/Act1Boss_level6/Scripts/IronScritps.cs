@@ -62,6 +62,7 @@ public class IronScritps : MonoBehaviour
         iTween.MoveTo(iron, iTween.Hash("Position", new Vector3(3.37f, -1.65f, 0), "time", 2f, "islocal", true, "easetype",
                                                         "Linear"));
         presscloth.transform.GetChild(count_press_cloth).GetComponent<tk2dButton>().enabled = true;
+        GameManager.Instance.gm = presscloth.transform.GetChild(count_press_cloth).gameObject;
         steam.Stop();
         done.Play();
         comp.Play();
