@@ -3,12 +3,6 @@ using Xunit;
 
 public class ClothesTests
 {
-	static void Off<T>(Scene s, params string[] names) where T : Behaviour
-	{
-		foreach (var name in names)
-			s[name].GetComponent<T>().enabled = false;
-	}
-
 	static Scene PickUp()
 	{
 		var s = new Scene(flat: true);
@@ -92,8 +86,8 @@ public class ClothesTests
 		{
 			var cloth = s.Children(basket, 2, "cl")[1].name;
 			s.Children(cloth, 7);
-			Off<BoxCollider2D>(s, basket, cloth);
-			Off<NewDragForNewScenes>(s, cloth);
+			s.Off<BoxCollider2D>(basket, cloth);
+			s.Off<NewDragForNewScenes>(cloth);
 		}
 		s["ind2"].SetActive(false);
 		var laundry = s.Add<LaundryScript>("laundry");
@@ -129,10 +123,10 @@ public class ClothesTests
 			clothes[i] = s["cloth" + (i + 1)];
 			clothes[i].tag = "cl1";
 			spots[i] = s["spot" + i];
-			Off<BoxCollider2D>(s, clothes[i].name);
-			Off<NewDragForNewScenes>(s, clothes[i].name);
+			s.Off<BoxCollider2D>(clothes[i].name);
+			s.Off<NewDragForNewScenes>(clothes[i].name);
 			if (i > 0)
-				Off<BoxCollider2D>(s, spots[i].name);
+				s.Off<BoxCollider2D>(spots[i].name);
 		}
 		var hanging = s.Add<HangingCloth>("hanging");
 		for (int i = 0; i < 8; i++)
@@ -171,12 +165,12 @@ public class ClothesTests
 			shelves[i].SetActive(false);
 			basket[i].tag = "cl";
 			var folded = s.Children(pressed[i].name, 1, "pcl")[0].name;
-			Off<MeshRenderer>(s, folded);
-			Off<NewDragForNewScenes>(s, folded, "b" + i);
+			s.Off<MeshRenderer>(folded);
+			s.Off<NewDragForNewScenes>(folded, "b" + i);
 			if (i > 0)
-				Off<BoxCollider2D>(s, "b" + i);
+				s.Off<BoxCollider2D>("b" + i);
 		}
-		Off<BoxCollider2D>(s, "kabar");
+		s.Off<BoxCollider2D>("kabar");
 		var ironing = s.Add<IronScritps>("ironing");
 		s.Add<TriggerForPlaceCloth>("board", "pl");
 		s.Add<TriggerForplacekabar>("kabar", "al").basketcloth = basket;

@@ -15,8 +15,8 @@ public class KitchenTests
 		{
 			var name = tool.Split(':')[0];
 			s[name].tag = tool.Split(':')[1];
-			s[name].GetComponent<BoxCollider2D>().enabled = false;
-			s[name].GetComponent<NewDragForNewScenes>().enabled = false;
+			s.Off<BoxCollider2D>(name);
+			s.Off<NewDragForNewScenes>(name);
 		}
 		var kitchen = s.Add<KitchenClean>("kitchen");
 		s.Add<TriggerForTableObjects>("basket", "tbas");
@@ -148,8 +148,7 @@ public class KitchenTests
 			guests[i] = s["guest" + i];
 			guests[i].SetActive(false);
 		}
-		foreach (var hidden in new[] { "keyind", "roomkey", "keytrig", "text_pannel" })
-			s[hidden].SetActive(false);
+		s.Hide("keyind", "roomkey", "keytrig", "text_pannel");
 		s["roomkey"].tag = "key";
 		var desk = s.Add<returnkey>("desk");
 		desk.pic2 = guests;

@@ -4,26 +4,14 @@ using Xunit;
 
 public class RoomTests
 {
-	static void Off<T>(Scene s, params string[] names) where T : Behaviour
-	{
-		foreach (var name in names)
-			s[name].GetComponent<T>().enabled = false;
-	}
-
-	static void Hidden(Scene s, params string[] names)
-	{
-		foreach (var name in names)
-			s[name].SetActive(false);
-	}
-
 	[Fact]
 	public void LiftRidesToTheThirdFloor()
 	{
 		var s = new Scene();
 		GameManager.Instance.storeroomno = 4;
 		var rooms = s.Children("help_pannel", 10);
-		Hidden(s, "help_pannel", "ind3rdf", "indstart");
-		Off<MeshRenderer>(s, "help_pannel/4");
+		s.Hide("help_pannel", "ind3rdf", "indstart");
+		s.Off<MeshRenderer>("help_pannel/4");
 		var lift = s.Add<lftView>("lift");
 		Player.Run(2.1f);
 		Scene.At(-0.6444f, -0.1377f, s["title_3rd"].transform.localPosition);
@@ -62,7 +50,7 @@ public class RoomTests
 		GameManager.Instance.countfloor = 2;
 		GameManager.Instance.storeroomno = 8;
 		s.Children("help_pannel2", 10);
-		Off<MeshRenderer>(s, "help_pannel2/8");
+		s.Off<MeshRenderer>("help_pannel2/8");
 		var lift = s.Add<lftView>("lift");
 		Player.Run(9.5f);
 		Assert.True(s.On<MeshRenderer>("help_pannel2/8"));
@@ -82,7 +70,7 @@ public class RoomTests
 		var doors = s.Children("door", 10, "odoor1");
 		foreach (var door in doors)
 			door.GetComponent<BoxCollider>().enabled = false;
-		Hidden(s, "in1", "in2", "in3");
+		s.Hide("in1", "in2", "in3");
 		return doors;
 	}
 
@@ -92,7 +80,7 @@ public class RoomTests
 		var s = new Scene();
 		var doors = Doors(s, 4);
 		var opened = s.Children("open_door", 10);
-		Off<MeshRenderer>(s, "open_door/4");
+		s.Off<MeshRenderer>("open_door/4");
 		s.Same("key", "keyss");
 		var room = s.Add<room_alot>("room");
 		s.Add<roomtrigscript>("key", "key");
@@ -143,8 +131,8 @@ public class RoomTests
 		s.Same("bt3", "sweapbtn", "btn3");
 		s.Same("cleana", "cle");
 		s.Same("sweap", "swaep");
-		Off<BoxCollider>(s, "bin", "cleana", "sweap", "drt2", "drt3");
-		Hidden(s, "ind2", "ind3", "ind4", "ind7");
+		s.Off<BoxCollider>("bin", "cleana", "sweap", "drt2", "drt3");
+		s.Hide("ind2", "ind3", "ind4", "ind7");
 		var room = s.Add<T>("room");
 		s.Add<TBin>("bin", "dbin");
 		s.Add<TClean>("cleana", "dcle");
@@ -212,9 +200,9 @@ public class RoomTests
 		Assert.True(s["ind7"].activeSelf);
 		s.Same("tile1", "til1");
 		s.Same("pipe_panel", "panel_pipe");
-		Hidden(s, "pipe_panel", "ind5", "ind8");
-		Off<BoxCollider>(s, "pipe", "npipe", "til1", "til2", "til3", "til4");
-		Off<NewDragForNewScenes>(s, "til1", "til2", "til3", "til4");
+		s.Hide("pipe_panel", "ind5", "ind8");
+		s.Off<BoxCollider>("pipe", "npipe", "til1", "til2", "til3", "til4");
+		s.Off<NewDragForNewScenes>("til1", "til2", "til3", "til4");
 		s["pipe"].tag = "cpipe";
 		s.Add<attchepipe>("npipe", "npipe");
 		s.Add<tilesattach>("wall", "atiles");

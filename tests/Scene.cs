@@ -47,6 +47,18 @@ class Scene
 		}
 	}
 
+	public void Off<T>(params string[] names) where T : Behaviour
+	{
+		foreach (var name in names)
+			this[name].GetComponent<T>().enabled = false;
+	}
+
+	public void Hide(params string[] names)
+	{
+		foreach (var name in names)
+			this[name].SetActive(false);
+	}
+
 	public void Same(string name, params string[] others)
 	{
 		foreach (var other in others)
