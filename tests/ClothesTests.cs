@@ -31,6 +31,9 @@ public class ClothesTests
 			s["ob" + i].tag = "ob" + i;
 			s.DragTo("ob" + i, shelf, 0f);
 		}
+		Player.Run(1.5f);
+		Assert.Equal(4, GameManager.Instance.ObjectsCount);
+		Assert.Equal("still", s.Moves("next"));
 		for (int i = 1; i <= 5; i++)
 		{
 			s.DragTo("white" + i, "ba", 0f);
@@ -143,6 +146,7 @@ public class ClothesTests
 			s.DragTo(clothes[i].name, spots[i].name, 2f);
 			Assert.Equal(spots[i].transform.localPosition.x, clothes[i].transform.localPosition.x, 3);
 			Assert.False(s.On<NewDragForNewScenes>(clothes[i].name));
+			Assert.Equal(i + 1, TriggerForCoth.countCloth);
 			Assert.Equal(i == 7, spots[i].activeSelf);
 		}
 		Player.Run(2f);

@@ -14,15 +14,19 @@ class Scene
 	readonly Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
 	readonly bool flat;
 
+	// Set while the game plays on in the same run: a new scene then keeps the state that the scenes before left.
+	public static bool sameRun;
+
 	// A fresh start of the game: a new scene and no static state left from another run. Flat scenes are the 2D ones.
 	public Scene(bool flat = false)
 	{
 		this.flat = flat;
 		Player.Reset();
-		foreach (var type in typeof(GameManager).Assembly.GetTypes())
-			foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (!field.IsLiteral && !field.IsInitOnly)
-					field.SetValue(null, null);
+		if (!sameRun)
+			foreach (var type in typeof(GameManager).Assembly.GetTypes())
+				foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!field.IsLiteral && !field.IsInitOnly)
+						field.SetValue(null, null);
 	}
 
 	public GameObject this[string name]

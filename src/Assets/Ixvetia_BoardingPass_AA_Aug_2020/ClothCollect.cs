@@ -17,6 +17,7 @@ public class ClothCollect : MonoBehaviour {
 		{
 			bgs.Stop();
 		}
+		GameManager.Instance.ObjectsCount = 0;
 	}
 	
 	public void next2()

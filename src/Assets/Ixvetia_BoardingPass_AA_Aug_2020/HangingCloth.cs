@@ -20,6 +20,7 @@ public class HangingCloth : MonoBehaviour {
 		{
 			bgs.Stop();
 		}
+		TriggerForCoth.countCloth = 0;
 
 		iTween.MoveTo(cloth1, iTween.Hash("Position", new Vector3(4.12f, -2.52f, 0), "time", 1, "islocal", true, "easetype", "Linear"));
 		yield return new WaitForSeconds(1.5f);

@@ -23,6 +23,7 @@ public class parkingg2 : MonoBehaviour
 		}
 
 		GameManager.Instance.car_move = true;
+		GameManager.Instance.cartriger3 = 0;
 	}
 	public void on_up()
 	{
