@@ -156,7 +156,25 @@ public class ClothesTests
 	}
 
 	[Fact]
-	public void ThreeClothesAreIronedAndPutAwayToTheKitchen()
+	public void ThreeClothesAreIronedAndPutAwayToTheKitchen() => Iron(3);
+
+	// The player leaves the ironing after the first cloth; back in it, the clothes are taken from the first again.
+	[Fact]
+	public void IroningLeftHalfDoneStartsAnew()
+	{
+		Iron(1);
+		Scene.sameRun = true;
+		try
+		{
+			Iron(3);
+		}
+		finally
+		{
+			Scene.sameRun = false;
+		}
+	}
+
+	static void Iron(int clothes)
 	{
 		var s = new Scene(flat: true);
 		s.Same("presscloth", "placeCloth");
@@ -180,7 +198,7 @@ public class ClothesTests
 		s.Add<TriggerForplacekabar>("kabar", "al").basketcloth = basket;
 		s["b0"].GetComponent<NewDragForNewScenes>().enabled = true;
 		Player.Run(0.1f);
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < clothes; i++)
 		{
 			s.DragTo("b" + i, "board", 2.5f);
 			Assert.True(pressed[i].activeSelf && !basket[i].activeSelf);
@@ -198,6 +216,8 @@ public class ClothesTests
 			Assert.True(shelves[i].activeSelf && !s[pressed[i].name + "/0"].activeSelf);
 			Assert.True(i == 2 || s.On<NewDragForNewScenes>("b" + (i + 1)) && s.On<BoxCollider2D>("b" + (i + 1)));
 		}
+		if (clothes < 3)
+			return;
 		Assert.Equal(0, IronScritps.count_press_cloth + TriggerForPlaceCloth.count_place_cloth + TriggerForplacekabar.counter);
 		Scene.At(2.54f, -2.2706f, s["next"].transform.localPosition);
 		ironing.next2();

@@ -97,6 +97,7 @@ public class DrivingTests
 	public void Level4DrivesToTheCashier()
 	{
 		var (s, level) = Road<parkingg4, cartrig5>("col1:cartrig1", "col2:cartrig2");
+		GameManager.Instance.cartriger3 = 1; // as level 3 leaves it
 		Assert.Equal("up", s.Moves("car"));
 		Turn(s, level, "col1", "btn_dwn", "on_dwn", "down");
 		End(s, "col2", 5f, "10_cashier_scene");

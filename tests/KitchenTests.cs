@@ -125,6 +125,34 @@ public class KitchenTests
 		Assert.False(GameManager.Instance.ForRoomCheck);
 	}
 
+	// The player leaves the kitchen with one thing of each step done; back in it, and then in the room, each step
+	// still takes all its things.
+	[Fact]
+	public void KitchenLeftHalfDoneStartsAnew()
+	{
+		var s = new Scene(flat: true);
+		Kitchen(s);
+		foreach (var tool in new[] { "sweap", "clean", "roomc", "bin" })
+			s[tool].GetComponent<BoxCollider2D>().enabled = s[tool].GetComponent<NewDragForNewScenes>().enabled = true;
+		s["plate1"].tag = "tb1";
+		s.DragTo("plate1", "basket", 1.1f);
+		s["wrapper1"].tag = "wr";
+		s.DragTo("wrapper1", "bin", 1.1f);
+		Clean(s, "sweap", new[] { "sp" }, "cleabtn");
+		Clean(s, "clean", new[] { "dr" }, "binbtn");
+		Clean(s, "roomc", new[] { "r1" }, "next");
+		Scene.sameRun = true;
+		try
+		{
+			KitchenIsCleanedToTheSecondKitchenAndTheRoom();
+			RoomIsCleanedAndTheCurtainOpenedToTheKey();
+		}
+		finally
+		{
+			Scene.sameRun = false;
+		}
+	}
+
 	// The cobweb sweeper wiped over a wall stain does nothing to it.
 	[Fact]
 	public void WrongToolOnAStainChangesNothing()

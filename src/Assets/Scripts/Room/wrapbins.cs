@@ -41,7 +41,7 @@ public class wrapbins : MonoBehaviour {
 			iTween.MoveTo(col.gameObject, iTween.Hash("Position", new Vector3(-0.0785f,-0.4523f,0), "time", 1f, "islocal",true,"easetype","linear","delay",1f));
 			
 		}
-		if(GameManager.Instance.wrapcount==4)
+		if(col.gameObject.tag=="dbin" && GameManager.Instance.wrapcount==4)
 		{
 			Debug.Log("counter");
 			iTween.MoveTo(bin, iTween.Hash("Position", new Vector3(-6f,-2.1102f,0), "time", 2f, "islocal",true,"easetype","linear","delay",2f));

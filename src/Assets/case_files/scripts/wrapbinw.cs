@@ -34,7 +34,7 @@ public class wrapbinw : MonoBehaviour
 iTween.MoveTo(col.gameObject, iTween.Hash("Position", new Vector3(-0.0785f, -0.4523f, 0), "time", 1f, "islocal", true, "easetype", "linear", "delay",1f));
    
         }
-		if(GameManager.Instance.wrapcount==4)
+		if(col.gameObject.tag=="dbin" && GameManager.Instance.wrapcount==4)
 		{
          Debug.Log("counter");
 			yield return new WaitForSeconds(0.5f);

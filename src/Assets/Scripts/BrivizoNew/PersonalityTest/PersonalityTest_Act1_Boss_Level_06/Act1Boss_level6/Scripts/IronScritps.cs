@@ -25,6 +25,7 @@ public class IronScritps : MonoBehaviour
 
     void Start()
     {
+        count_press_cloth = 0;
         if (GameManager.Instance.v)
         {
             Debug.Log("v for vada" + GameManager.Instance.v);

@@ -15,6 +15,7 @@ public class TriggerForPlaceCloth : MonoBehaviour
     public GameObject ind3;
     void Start()
     {
+        count_place_cloth = 0;
 
     }
 

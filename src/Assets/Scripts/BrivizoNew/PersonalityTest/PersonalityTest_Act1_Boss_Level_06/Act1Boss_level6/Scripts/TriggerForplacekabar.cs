@@ -14,6 +14,7 @@ public class TriggerForplacekabar : MonoBehaviour
     public ParticleSystem comp2;
     void Start()
     {
+        counter = 0;
 
     }
     

@@ -13,6 +13,7 @@ public class TriggerForCleanaaer : MonoBehaviour
         temp = 1;
         temp2 = 1;
         temp3 = 1;
+        counterdirt = 0;
     }
 	
    

@@ -16,6 +16,7 @@ public class TriggerForClearoom : MonoBehaviour
         temp = 1;
         temp2 = 1;
         temp3 = 1;
+        counterdirt = 0;
     }
 
     private IEnumerator OnTriggerEnter2D(Collider2D col)

@@ -15,6 +15,7 @@ public class TriggerForSpiderWeb : MonoBehaviour
         temp = 1;
         temp2 = 1;
         temp3 = 1;
+        Countspider = 0;
     }
 
     private IEnumerator OnTriggerEnter2D(Collider2D col)

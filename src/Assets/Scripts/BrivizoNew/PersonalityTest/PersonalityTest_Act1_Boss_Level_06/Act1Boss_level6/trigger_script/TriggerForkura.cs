@@ -8,6 +8,7 @@ public class TriggerForkura : MonoBehaviour
     public GameObject ind1;
     void Start()
     {
+        CountTableObjects = 0;
 
     }
 
