@@ -163,15 +163,7 @@ public class ClothesTests
 	public void IroningLeftHalfDoneStartsAnew()
 	{
 		Iron(1);
-		Scene.sameRun = true;
-		try
-		{
-			Iron(3);
-		}
-		finally
-		{
-			Scene.sameRun = false;
-		}
+		Scene.PlayOn(() => Iron(3));
 	}
 
 	static void Iron(int clothes)

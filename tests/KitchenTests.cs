@@ -141,16 +141,7 @@ public class KitchenTests
 		Clean(s, "sweap", new[] { "sp" }, "cleabtn");
 		Clean(s, "clean", new[] { "dr" }, "binbtn");
 		Clean(s, "roomc", new[] { "r1" }, "next");
-		Scene.sameRun = true;
-		try
-		{
-			KitchenIsCleanedToTheSecondKitchenAndTheRoom();
-			RoomIsCleanedAndTheCurtainOpenedToTheKey();
-		}
-		finally
-		{
-			Scene.sameRun = false;
-		}
+		Scene.PlayOn(KitchenIsCleanedToTheSecondKitchenAndTheRoom, RoomIsCleanedAndTheCurtainOpenedToTheKey);
 	}
 
 	// The cobweb sweeper wiped over a wall stain does nothing to it.

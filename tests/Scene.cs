@@ -17,6 +17,21 @@ class Scene
 	// Set while the game plays on in the same run: a new scene then keeps the state that the scenes before left.
 	public static bool sameRun;
 
+	// Plays the scenes one after another in the same run, each keeping the state that the ones before left.
+	public static void PlayOn(params Action[] scenes)
+	{
+		sameRun = true;
+		try
+		{
+			foreach (var play in scenes)
+				play();
+		}
+		finally
+		{
+			sameRun = false;
+		}
+	}
+
 	// A fresh start of the game: a new scene and no static state left from another run. Flat scenes are the 2D ones.
 	public Scene(bool flat = false)
 	{

@@ -9,19 +9,8 @@ public class SecondRoundTests
 	{
 		var driving = new DrivingTests();
 		var clothes = new ClothesTests();
-		try
-		{
-			for (int round = 1; round <= 2; round++)
-			{
-				driving.Level2DrivesToLevel3();
-				Scene.sameRun = true;
-				clothes.ClothesAndObjectsArePickedUpToTheLaundry();
-				clothes.EightClothesAreHungToTheIroning();
-			}
-		}
-		finally
-		{
-			Scene.sameRun = false;
-		}
+		driving.Level2DrivesToLevel3();
+		Scene.PlayOn(clothes.ClothesAndObjectsArePickedUpToTheLaundry, clothes.EightClothesAreHungToTheIroning,
+			driving.Level2DrivesToLevel3, clothes.ClothesAndObjectsArePickedUpToTheLaundry, clothes.EightClothesAreHungToTheIroning);
 	}
 }
