@@ -144,7 +144,7 @@ public class DrivingTests
 		foreach (var add in levels)
 		{
 			var s = new Scene();
-			GameManager.Instance.v = on;
+			GameManager.Instance.musicOn = on;
 			s.Same("bgs", "bgss");
 			s.Children("door", 10);
 			s["bgs"].GetComponent<AudioSource>().Play();

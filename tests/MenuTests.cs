@@ -19,10 +19,10 @@ public class MenuTests
 		Scene.At(0.7822f, -2.3031f, s["rat_btn"].transform.localPosition);
 
 		menu.gameObject.SendMessage("voff");
-		Assert.False(GameManager.Instance.v);
+		Assert.False(GameManager.Instance.musicOn);
 		Assert.False(s.On<AudioSource>("bg"));
 		menu.gameObject.SendMessage("von");
-		Assert.True(GameManager.Instance.v);
+		Assert.True(GameManager.Instance.musicOn);
 		Assert.True(s.On<AudioSource>("bg"));
 		menu.gameObject.SendMessage("rateus");
 		Assert.Contains("play.google.com", Player.openedURL);

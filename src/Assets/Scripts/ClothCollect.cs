@@ -7,10 +7,10 @@ public class ClothCollect : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-			if(GameManager.Instance.v  == true)
+			if(GameManager.Instance.musicOn  == true)
 		{
 
-			Debug.Log("v for vada"+GameManager.Instance.v);
+			Debug.Log("v for vada"+GameManager.Instance.musicOn);
 				bgs.Play();
 		}
 		else

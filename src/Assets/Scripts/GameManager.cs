@@ -15,7 +15,7 @@ public class GameManager
 		}
 	}
 
-	public bool v = true;
+	public bool musicOn = true;
 	public bool car_move, cartriger2, ForRoomCheck;
 	public int cartriger3, storeroomno, wrapcount, alpcount, alpcount2, alpcount3, countobj, ObjectsCount;
 	public int countfloor = 1;

@@ -10,10 +10,10 @@ public class HangingCloth : MonoBehaviour {
 	// Use this for initialization
 	IEnumerator Start () {
 		
-			if(GameManager.Instance.v  == true)
+			if(GameManager.Instance.musicOn  == true)
 		{
 
-			Debug.Log("v for vada"+GameManager.Instance.v);
+			Debug.Log("v for vada"+GameManager.Instance.musicOn);
 				bgs.Play();
 		}
 		else

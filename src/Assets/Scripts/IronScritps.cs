@@ -26,9 +26,9 @@ public class IronScritps : MonoBehaviour
     void Start()
     {
         count_press_cloth = 0;
-        if (GameManager.Instance.v)
+        if (GameManager.Instance.musicOn)
         {
-            Debug.Log("v for vada" + GameManager.Instance.v);
+            Debug.Log("v for vada" + GameManager.Instance.musicOn);
             bgs.Play();
         }
         else

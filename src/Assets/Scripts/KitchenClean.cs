@@ -26,9 +26,9 @@ public class KitchenClean : MonoBehaviour
     public GameObject webind;
 	void Start ()
     {
-        if (GameManager.Instance.v)
+        if (GameManager.Instance.musicOn)
         {
-            Debug.Log("v for vada" + GameManager.Instance.v);
+            Debug.Log("v for vada" + GameManager.Instance.musicOn);
             bgss.Play();
         }
         else

@@ -17,9 +17,9 @@ public class lftView : MonoBehaviour {
 void awake() {
 }	
 	IEnumerator Start () {
-        if (GameManager.Instance.v == true)
+        if (GameManager.Instance.musicOn == true)
         {
-            Debug.Log("v for vada" + GameManager.Instance.v);
+            Debug.Log("v for vada" + GameManager.Instance.musicOn);
             bgs.Play();
         }
         else{

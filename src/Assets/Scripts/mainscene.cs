@@ -36,14 +36,14 @@ public class mainscene : MonoBehaviour {
 	{
 		clk.Play();
 		bg.GetComponent<AudioSource>().enabled = true;
-		GameManager.Instance.v = true;
+		GameManager.Instance.musicOn = true;
 		Debug.Log("1");
 	}
 
 	void voff()
 	{
 		clk.Play();
-		GameManager.Instance.v = false;
+		GameManager.Instance.musicOn = false;
 		bg.GetComponent<AudioSource>().enabled = false;
 		Debug.Log("2");
 	}

@@ -12,8 +12,8 @@ public class parking1 : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		if (GameManager.Instance.v) {
-			Debug.Log ("v for vada" + GameManager.Instance.v);
+		if (GameManager.Instance.musicOn) {
+			Debug.Log ("v for vada" + GameManager.Instance.musicOn);
 			bgs.Play ();
 		
 		} else {

@@ -19,10 +19,10 @@ public class parkingg17 : MonoBehaviour
     {
             AdsHandler.Instance.ShowAdmobInterstitial();
             AdsHandler.Instance.InitializeAdmobInterstitial();
-        if (GameManager.Instance.v == true)
+        if (GameManager.Instance.musicOn == true)
         {
 
-            Debug.Log("v for vada" + GameManager.Instance.v);
+            Debug.Log("v for vada" + GameManager.Instance.musicOn);
             bgs.Play();
         }
         else

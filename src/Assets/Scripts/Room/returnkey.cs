@@ -38,9 +38,9 @@ public class returnkey : MonoBehaviour {
 	public ParticleSystem  thnk;
 	public AudioSource bgs;
 	IEnumerator Start () {
-		if(GameManager.Instance.v)
+		if(GameManager.Instance.musicOn)
 		{
-			Debug.Log("v for vada"+GameManager.Instance.v);
+			Debug.Log("v for vada"+GameManager.Instance.musicOn);
 			bgs.Play();
 		}
 		else

@@ -36,9 +36,9 @@ public class showerroom : MonoBehaviour
 	// Use this for initialization
 	IEnumerator Start ()
 	{
-		if(GameManager.Instance.v)
+		if(GameManager.Instance.musicOn)
 		{
-			Debug.Log("v for vada"+GameManager.Instance.v);
+			Debug.Log("v for vada"+GameManager.Instance.musicOn);
 			bgs.Play();
 		}
 		else
