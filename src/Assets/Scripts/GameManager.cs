@@ -19,5 +19,5 @@ public class GameManager
 	public bool car_move, cartriger2, ForRoomCheck;
 	public int cartriger3, storeroomno, wrapcount, alpcount, alpcount2, alpcount3, countobj, ObjectsCount;
 	public int countfloor = 1;
-	public GameObject gm;
+	public GameObject pressedCloth;
 }

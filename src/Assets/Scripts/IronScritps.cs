@@ -63,7 +63,7 @@ public class IronScritps : MonoBehaviour
         iTween.MoveTo(iron, iTween.Hash("Position", new Vector3(3.37f, -1.65f, 0), "time", 2f, "islocal", true, "easetype",
                                                         "Linear"));
         presscloth.transform.GetChild(count_press_cloth).GetComponent<tk2dButton>().enabled = true;
-        GameManager.Instance.gm = presscloth.transform.GetChild(count_press_cloth).gameObject;
+        GameManager.Instance.pressedCloth = presscloth.transform.GetChild(count_press_cloth).gameObject;
         steam.Stop();
         done.Play();
         comp.Play();
@@ -74,11 +74,11 @@ public class IronScritps : MonoBehaviour
 
     public void packcloth()
     {
-        GameManager.Instance.gm.GetComponent<MeshRenderer>().enabled = false;
-        GameManager.Instance.gm.GetComponent<tk2dButton>().enabled = false;
-        GameManager.Instance.gm.transform.GetChild(0).GetComponent<MeshRenderer>().enabled = true;
-        GameManager.Instance.gm.transform.GetChild(0).GetComponent<NewDragForNewScenes>().enabled = true;
-        GameManager.Instance.gm.transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = true;
+        GameManager.Instance.pressedCloth.GetComponent<MeshRenderer>().enabled = false;
+        GameManager.Instance.pressedCloth.GetComponent<tk2dButton>().enabled = false;
+        GameManager.Instance.pressedCloth.transform.GetChild(0).GetComponent<MeshRenderer>().enabled = true;
+        GameManager.Instance.pressedCloth.transform.GetChild(0).GetComponent<NewDragForNewScenes>().enabled = true;
+        GameManager.Instance.pressedCloth.transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = true;
 
         count_press_cloth++;
 
