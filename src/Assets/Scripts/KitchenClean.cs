@@ -43,12 +43,12 @@ public class KitchenClean : MonoBehaviour
         spisweapbtn.GetComponent<tk2dButton>().enabled = false;
 
         iTween.MoveTo(sweap, iTween.Hash("Position", new Vector3(-3.98f, -2.48f, 0), "time", 2f, "islocal", true, "easetype", "linear", "delay", 1f));
-        StartCoroutine(swaepaa());
+        StartCoroutine(sweeper_ready());
         
     }
 
 
-    private IEnumerator swaepaa()
+    private IEnumerator sweeper_ready()
     {
         yield return new WaitForSeconds(3f);
         sweap.GetComponent<NewDragForNewScenes>().enabled = true;
@@ -62,10 +62,10 @@ public class KitchenClean : MonoBehaviour
         cleabtn.GetComponent<tk2dButton>().enabled = false;
 
         iTween.MoveTo(clean, iTween.Hash("Position", new Vector3(0.352f, 0.0201f, 0), "time", 2f, "islocal", true, "easetype", "linear", "delay", 1f));
-        StartCoroutine(cleaaa());
+        StartCoroutine(cleaner_ready());
         
     }
-    private IEnumerator cleaaa()
+    private IEnumerator cleaner_ready()
     {
         yield return new WaitForSeconds(3f);
         clean.GetComponent<BoxCollider2D>().enabled = true;
@@ -82,10 +82,10 @@ public class KitchenClean : MonoBehaviour
         Debug.Log("counrobj" + GameManager.Instance.countobj);
         binbtn.GetComponent<tk2dButton>().enabled = false;
         iTween.MoveTo(bin, iTween.Hash("Position", new Vector3(-3.98f, -2.48f, 0), "time", 2f, "islocal", true, "easetype", "linear", "delay", 1f));
-        StartCoroutine(binaaa());
+        StartCoroutine(bin_ready());
         
     }
-    private IEnumerator binaaa()
+    private IEnumerator bin_ready()
     {
         yield return new WaitForSeconds(3f);
         bin.GetComponent<BoxCollider2D>().enabled = true;

@@ -45,9 +45,9 @@ public void bin_btn()
     binbtn.GetComponent<tk2dButton>().enabled = false;
     iTween.MoveTo(bin, iTween.Hash("Position", new Vector3(-4.0115f, -2.3938f, 0), "time", 2f, "islocal", true, "easetype", "linear", "delay", 1f));
     ind1.SetActive(false);
-    StartCoroutine(binaaa());
+    StartCoroutine(bin_ready());
 }
-IEnumerator binaaa()
+IEnumerator bin_ready()
 {
     yield return new WaitForSeconds(3f);
     bin.GetComponent<BoxCollider>().enabled = true;
@@ -58,10 +58,10 @@ IEnumerator binaaa()
 		bt2.GetComponent<Animator>().enabled = false;
 		bt2.GetComponent<tk2dButton>().enabled = false;
 		iTween.MoveTo(cleana, iTween.Hash("Position", new Vector3(0.352f, 0.0201f, 0), "time", 2f, "islocal", true, "easetype", "linear", "delay", 1f));
-		StartCoroutine(cleaaa());
+		StartCoroutine(cleaner_ready());
 
 	}
-    IEnumerator cleaaa()
+    IEnumerator cleaner_ready()
     {
         yield return new WaitForSeconds(3f);
         ind2.SetActive(true);
@@ -80,9 +80,9 @@ IEnumerator binaaa()
         sweapbtn.GetComponent<tk2dButton>().enabled = false;
 		iTween.MoveTo(sweap, iTween.Hash("Position", new Vector3(0.352f, 0.0201f, 0), "time", 2f, "islocal", true, "easetype", "linear", "delay", 1f));
 
-		StartCoroutine(swaepaa());
+		StartCoroutine(sweeper_ready());
 	}
-	IEnumerator swaepaa()
+	IEnumerator sweeper_ready()
 	{
 		yield return new WaitForSeconds(3f);
 		sweap.transform.localPosition = new Vector3(0.352f, 0.0201f, 0);
