@@ -27,10 +27,10 @@ public class LaundryScript : MonoBehaviour {
 		ind1.SetActive(false);
 		clodo.GetComponent<MeshRenderer>().enabled = false;
 		opendo.SetActive(true);
-		StartCoroutine(forstop());
+		StartCoroutine(basket_ready());
 	}
 
-	IEnumerator forstop()
+	IEnumerator basket_ready()
 	{yield return new WaitForSeconds(2.2f);
 		basketwhite.transform.GetChild(1).GetComponent<NewDragForNewScenes>().enabled = true;
 		basketwhite.transform.GetChild(1).GetComponent<BoxCollider2D>().enabled = true;

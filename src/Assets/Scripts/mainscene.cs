@@ -25,9 +25,9 @@ public class mainscene : MonoBehaviour {
 	{   clk.Play();
 		Debug.Log("play");
 		pla.GetComponent<Animator>().enabled = false;
-		StartCoroutine(next2sel());
+		StartCoroutine(next2parking());
 	}
-	IEnumerator next2sel()
+	IEnumerator next2parking()
 	{
 		yield return new WaitForSeconds(1f);
 		Application.LoadLevel("2_parking1_scene");

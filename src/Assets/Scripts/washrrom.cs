@@ -94,10 +94,10 @@ IEnumerator bin_ready()
     {
         end.Play();
         fire.Play();
-        StartCoroutine(next2lft());
+        StartCoroutine(next2shower());
 
     }
-    IEnumerator next2lft()
+    IEnumerator next2shower()
     {
         yield return new WaitForSeconds(4);
         Application.LoadLevel("15_shower_scene");

@@ -77,10 +77,10 @@ public void next2()
 	{
 		end.Play();
 		fire2.Play();
-		StartCoroutine(next2lft());
+		StartCoroutine(next2parking());
 	}
 	
-	IEnumerator next2lft()
+	IEnumerator next2parking()
 	{
 		yield return new WaitForSeconds(4f);
 		Application.LoadLevel("17_parking1_byee");

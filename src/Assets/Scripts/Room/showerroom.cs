@@ -143,10 +143,10 @@ public class showerroom : MonoBehaviour
 	{
 		end.Play();
 		fire.Play();
-		StartCoroutine(next2lft());
+		StartCoroutine(next2clothes());
 	}
 	
-	IEnumerator next2lft()
+	IEnumerator next2clothes()
 	{
 		yield return new WaitForSeconds(4f);
 		Application.LoadLevel("18_PickUpClothes");
