@@ -3,12 +3,12 @@ using System.Collections;
 
 public class TriggerForkura : MonoBehaviour
 {
-    public static int CountTableObjects;
+    public static int CountWrappers;
     public GameObject RoomCleaner;
     public GameObject ind1;
     void Start()
     {
-        CountTableObjects = 0;
+        CountWrappers = 0;
 
     }
 
@@ -26,14 +26,14 @@ public class TriggerForkura : MonoBehaviour
                                                     "Linear"));
 
             col.gameObject.transform.parent = gameObject.transform;
-            CountTableObjects++;
-            Debug.Log(CountTableObjects);
-            if (CountTableObjects == 7)
+            CountWrappers++;
+            Debug.Log(CountWrappers);
+            if (CountWrappers == 7)
             {
                 yield return new WaitForSeconds(1f);
                 iTween.MoveTo(gameObject, iTween.Hash("Position", new Vector3(-9f, -3.09f, 0), "time", 2f, "islocal", true, "easetype",
                                                         "Linear"));
-                CountTableObjects = 0;
+                CountWrappers = 0;
                 gameObject.GetComponent<BoxCollider2D>().enabled = false;
                 RoomCleaner.GetComponent<tk2dButton>().enabled = true;
                 RoomCleaner.GetComponent<Animator>().enabled = true;
