@@ -105,7 +105,7 @@ public class ClothesTests
 		Assert.True(s["ind2"].activeSelf && s.On<NewDragForNewScenes>("basket/1"));
 
 		Wash(s, "basket/1", "basket");
-		Assert.True(TriggerForBasket.Isok && s.On<NewDragForNewScenes>("basket2/1"));
+		Assert.True(TriggerForBasket.FirstBasketDone && s.On<NewDragForNewScenes>("basket2/1"));
 		Scene.At(-3.368f, -2.51f, s["basket2"].transform.localPosition);
 		Scene.At(-8f, -2.51f, s["basket"].transform.localPosition);
 		Wash(s, "basket2/1", "basket2");

@@ -7,11 +7,11 @@ public class TriggerForBasket : MonoBehaviour {
 
 	public AudioSource done;
 	public ParticleSystem comp;
-	public static bool Isok;
+	public static bool FirstBasketDone;
 	// Use this for initialization
 	void Start () {
 		
-		Isok = false;
+		FirstBasketDone = false;
 	}
 
     IEnumerator OnTriggerEnter2D(Collider2D col)
@@ -25,7 +25,7 @@ public class TriggerForBasket : MonoBehaviour {
             iTween.MoveTo(col.gameObject, iTween.Hash("Position", new Vector3(-0.083f, 0.12f, 0f), "time", 2, "islocal", true, "easetype", "Linear", "Delay", 0));
             iTween.ScaleTo(col.gameObject, iTween.Hash("Scale", new Vector3(0.9f, 0.9f, 0.9f), "time", 2, "islocal", true, "easetype", "Linear"));
             machine.GetComponent<BoxCollider2D>().enabled = true;
-            if(Isok)
+            if(FirstBasketDone)
             {
                 iTween.MoveTo(next, iTween.Hash("Position", new Vector3(2.54f, -2.2706f, 0), "time", 2, "islocal", true, "easetype", "spring"));
 				done.Play();
@@ -35,7 +35,7 @@ public class TriggerForBasket : MonoBehaviour {
             }
 
 
-            if (!Isok)
+            if (!FirstBasketDone)
             {
                 iTween.MoveTo(basket2, iTween.Hash("Position", new Vector3(-3.368f,-2.51f,0f), "time", 2, "islocal", true, "easetype", "linear", "delay",0));
                 iTween.MoveTo(this.gameObject, iTween.Hash("Position", new Vector3(-8f, -2.51f, 0f), "time", 2, "islocal", true, "easetype", "linear", "delay", 0));
@@ -45,7 +45,7 @@ public class TriggerForBasket : MonoBehaviour {
                 basket2.transform.GetChild(1).GetComponent<NewDragForNewScenes>().enabled = true;
                 basket2.transform.GetChild(1).GetComponent<BoxCollider2D>().enabled = true;
                 ind2.SetActive(true);
-                Isok = true;
+                FirstBasketDone = true;
             }
             this.gameObject.GetComponent<BoxCollider2D>().enabled = false;
 

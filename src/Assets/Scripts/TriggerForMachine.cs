@@ -42,11 +42,11 @@ public class TriggerForMachine : MonoBehaviour {
 			col.gameObject.GetComponent<BoxCollider2D>().enabled = true;
 			this.gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			ind3.SetActive(true);
-			if(!TriggerForBasket.Isok)
+			if(!TriggerForBasket.FirstBasketDone)
 			{  
               basket.GetComponent<BoxCollider2D>().enabled = true;
 			}
-            if (TriggerForBasket.Isok)
+            if (TriggerForBasket.FirstBasketDone)
             {
                 basket2.GetComponent<BoxCollider2D>().enabled = true;
             }
