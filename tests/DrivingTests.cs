@@ -73,7 +73,7 @@ public class DrivingTests
 		End(s, "box8", 4f, "4_parking1_scene", boxOff: false);
 	}
 
-	// J4 starts its count anew, whatever the level before left in it.
+	// Level 3 starts its count anew, whatever the level before left in it.
 	[Fact]
 	public void Level3DrivesToLevel4()
 	{
@@ -151,7 +151,7 @@ public class DrivingTests
 			if (on)
 				s["bgs"].GetComponent<AudioSource>().Stop();
 			add(s);
-			Player.Run(0.02f);
+			Player.Run(Player.frameLength);
 			Assert.Equal(on, s["bgs"].GetComponent<AudioSource>().isPlaying);
 		}
 	}

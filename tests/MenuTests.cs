@@ -3,7 +3,7 @@ using Xunit;
 
 public class MenuTests
 {
-	// J1: the intro, the sound setting, rate, the exit dialog, the settings panel, and play.
+	// The intro, the sound setting, rate, the exit dialog, the settings panel, and play.
 	[Fact]
 	public void MainMenuPlaysItsIntroAndPlayLoadsTheFirstParkingLevel()
 	{
